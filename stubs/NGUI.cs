@@ -1,5 +1,5 @@
 // Stand-in for the NGUI interface library: a replacement written from the game's calls. Widgets keep
-// what is set on them; nothing is drawn.
+// what is set on them; nothing is drawn, and labels log their text.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -7,7 +7,17 @@ using UnityEngine;
 
 public class UILabel : MonoBehaviour
 {
-	public string text;
+	private string shownText;
+	// Shown in the log, as nothing is drawn.
+	public string text
+	{
+		get { return shownText; }
+		set
+		{
+			shownText = value;
+			Debug.Log("UILabel " + gameObject.name + ": " + value);
+		}
+	}
 }
 
 public class UISprite : MonoBehaviour {}
