@@ -84,6 +84,9 @@ public class MyHintDialogBoxManager : MonoBehaviour {
 
 	private void OkButtonOnClick(GameObject go)
 	{
+		if(clickDisabled == true)
+			return;
+
 		clickDisabled = true;
 
 		GameObject.Find("SoundManager").GetComponent<MySoundManager>().PlaySoundClick();

@@ -24,8 +24,9 @@ public class HintDialogTests : GameTest
 	}
 
 	[Fact]
-	public void OkClosesTheDialogAndAnswersTrue()
+	public void OkClosesTheDialogAndAnswersTrueOnce()
 	{
+		dialog.OkButton.SendMessage("OnClick");
 		dialog.OkButton.SendMessage("OnClick");
 		Assert.False(dialog.gameObject.activeSelf);
 		Assert.True(GameObject.Find("UI Root/Camera/MainMenuScreen").activeSelf);
