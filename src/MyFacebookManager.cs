@@ -11,9 +11,12 @@ public class MyFacebookManager : MonoBehaviour
 
 	public UIButton FacebookAppShareButton;
 
+	private bool shareScreenshot;
+
 	public void FacebookAppShareForCoins()
 	{
 		Debug.Log("Facebook. FacebookAppShareForCoins");
+		shareScreenshot = false;
 
 
 		if(!FB.IsInitialized)
@@ -38,6 +41,7 @@ public class MyFacebookManager : MonoBehaviour
 	public void FacebookAppShareScreenshot()
 	{
 		Debug.Log("Facebook. FacebookAppShareForCoins");
+		shareScreenshot = true;
 		
 		
 		if(!FB.IsInitialized)
@@ -109,7 +113,12 @@ public class MyFacebookManager : MonoBehaviour
 
 	void FacebookFeed(FBResult result)
 	{
-		FacebookFeed();
+		if(!FB.IsLoggedIn)
+			return;
+		if(shareScreenshot)
+			StartCoroutine(TakeScreenshot());
+		else
+			FacebookFeed();
 	}
 	
 	void GiveCoinsForFacebookAppShare(FBResult response){}
