@@ -25,6 +25,9 @@ namespace UnityEngine
 			return ((GameObject)original).Copy(null);
 		}
 
+		// Frees the engine's memory behind an object; the stand-in's objects hold none.
+		public static void Destroy(Object obj) {}
+
 		internal Object Clone()
 		{
 			return (Object)MemberwiseClone();
