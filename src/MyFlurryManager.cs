@@ -41,7 +41,7 @@ public class MyFlurryManager : MonoBehaviour
 	
 	void Start () 
 	{
-		FlurryAndroid.onStartSession( "YOUR_FLURRY_API_KEY", true, false );
+		FlurryAndroid.onStartSession( MyGameConstants.FLURRY_APP_API_KEY, true, false );
 		
 	}
 
@@ -51,27 +51,27 @@ public class MyFlurryManager : MonoBehaviour
 			return;
 		
 		isBannerVisible = false;
-		FlurryAndroid.fetchAdsForSpace("2 Pics Quiz - Banner", FlurryAdPlacement.FlurryAdPlacement_BANNER_TOP);
+		FlurryAndroid.fetchAdsForSpace(MyGameConstants.FLURRY_ID_BANNER, FlurryAdPlacement.FlurryAdPlacement_BANNER_TOP);
 	}
 
 	public void ShowInterstitial ()
 	{
 		isInterstitialVisible = false;
-		FlurryAndroid.fetchAdsForSpace("2 Pics Quiz - Interstitial", FlurryAdPlacement.FlurryAdPlacement_INTERSTITIAL);
+		FlurryAndroid.fetchAdsForSpace(MyGameConstants.FLURRY_ID_INTERSTITIAL, FlurryAdPlacement.FlurryAdPlacement_INTERSTITIAL);
 
 		
 	}
 
 	public void PlayVideo()
 	{
-		FlurryAndroid.fetchAdsForSpace("2 Pics Quiz - Video", FlurryAdPlacement.FlurryAdPlacement_INTERSTITIAL);
+		FlurryAndroid.fetchAdsForSpace(MyGameConstants.FLURRY_ID_VIDEO, FlurryAdPlacement.FlurryAdPlacement_INTERSTITIAL);
 	}
 
 
 	public void DestroyBanner()
 	{
 		Debug.Log("My Flurry DestroyBanner");
-		FlurryAndroid.removeAd("2 Pics Quiz - Banner");
+		FlurryAndroid.removeAd(MyGameConstants.FLURRY_ID_BANNER);
 	}
 	
 
@@ -86,19 +86,19 @@ public class MyFlurryManager : MonoBehaviour
 	{
 		Debug.Log( "My Flurry adNotAvailableForSpaceEvent: " + adSpace);
 
-		if(adSpace.Equals("2 Pics Quiz - Banner"))
+		if(adSpace.Equals(MyGameConstants.FLURRY_ID_BANNER))
 		{
 			AdNetworkSelectManager.GetComponent<MyAdNetworkSelectManager>().ShowBanner_TryAnother("flurry");
 			isBannerVisible = false;
 		}
-		else if(adSpace.Equals("2 Pics Quiz - Interstitial"))
+		else if(adSpace.Equals(MyGameConstants.FLURRY_ID_INTERSTITIAL))
 		{
 			FlurryAndroid.removeAd(adSpace);
 			AdNetworkSelectManager.GetComponent<MyAdNetworkSelectManager>().ShowInterstitial_TryAnother("flurry");
 			isInterstitialVisible = false;
 
 		}
-		else if(adSpace.Equals("2 Pics Quiz - Video"))
+		else if(adSpace.Equals(MyGameConstants.FLURRY_ID_VIDEO))
 		{
 			FlurryAndroid.removeAd(adSpace);
 			VideoAdManager.ShowVideo_TryAnother("flurry");
@@ -111,19 +111,19 @@ public class MyFlurryManager : MonoBehaviour
 	{
 		Debug.Log( "My Flurry spaceDidFailToReceiveAdEvent: " + adSpace);
 
-		if(adSpace.Equals("2 Pics Quiz - Banner"))
+		if(adSpace.Equals(MyGameConstants.FLURRY_ID_BANNER))
 		{
 			AdNetworkSelectManager.GetComponent<MyAdNetworkSelectManager>().ShowBanner_TryAnother("flurry");
 			isBannerVisible = false;
 		}
-		else if(adSpace.Equals("2 Pics Quiz - Interstitial"))
+		else if(adSpace.Equals(MyGameConstants.FLURRY_ID_INTERSTITIAL))
 		{
 			FlurryAndroid.removeAd(adSpace);
 			AdNetworkSelectManager.GetComponent<MyAdNetworkSelectManager>().ShowInterstitial_TryAnother("flurry");
 			isInterstitialVisible = false;
 			
 		}
-		else if(adSpace.Equals("2 Pics Quiz - Video"))
+		else if(adSpace.Equals(MyGameConstants.FLURRY_ID_VIDEO))
 		{
 			FlurryAndroid.removeAd(adSpace);
 			VideoAdManager.ShowVideo_TryAnother("flurry");
@@ -136,25 +136,25 @@ public class MyFlurryManager : MonoBehaviour
 	{
 		Debug.Log( "My Flurry spaceDidReceiveAdEvent: " + adSpace);
 
-		if(adSpace.Equals("2 Pics Quiz - Banner"))
+		if(adSpace.Equals(MyGameConstants.FLURRY_ID_BANNER))
 		{
 			if(!isBannerVisible)
 			{
-				FlurryAndroid.displayAd("2 Pics Quiz - Banner", FlurryAdPlacement.FlurryAdPlacement_BANNER_TOP, 1000);
+				FlurryAndroid.displayAd(MyGameConstants.FLURRY_ID_BANNER, FlurryAdPlacement.FlurryAdPlacement_BANNER_TOP, 1000);
 				isBannerVisible = true;
 			}
 		}
-		else if(adSpace.Equals("2 Pics Quiz - Interstitial"))
+		else if(adSpace.Equals(MyGameConstants.FLURRY_ID_INTERSTITIAL))
 		{
 			if(!isInterstitialVisible)
 			{
-				FlurryAndroid.displayAd("2 Pics Quiz - Interstitial", FlurryAdPlacement.FlurryAdPlacement_INTERSTITIAL, 1000);
+				FlurryAndroid.displayAd(MyGameConstants.FLURRY_ID_INTERSTITIAL, FlurryAdPlacement.FlurryAdPlacement_INTERSTITIAL, 1000);
 				isInterstitialVisible = true;
 			}
 		}
-		else if(adSpace.Equals("2 Pics Quiz - Video"))
+		else if(adSpace.Equals(MyGameConstants.FLURRY_ID_VIDEO))
 		{
-			FlurryAndroid.displayAd("2 Pics Quiz - Video", FlurryAdPlacement.FlurryAdPlacement_INTERSTITIAL, 1000);
+			FlurryAndroid.displayAd(MyGameConstants.FLURRY_ID_VIDEO, FlurryAdPlacement.FlurryAdPlacement_INTERSTITIAL, 1000);
 		}
 	}
 	
