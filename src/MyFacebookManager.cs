@@ -85,10 +85,10 @@ public class MyFacebookManager : MonoBehaviour
 		FB.Feed
 		(
 			string.Empty,
-			"http://play.google.com/store/apps/details?id=com.dratavan.twopicsquiz",
+			MyGameConstants.APP_WEB_URL,
 			Localization.Get("AppName"),
-			"www.dratavan.example",
-			"Combine the shown 2 pictures and guess the word! Have fun with this interesting game!",
+			MyGameConstants.COMPANY_URL,
+			MyGameConstants.APP_DESCRIPTION,
 			string.Empty,
 			string.Empty,
 			string.Empty,
@@ -99,10 +99,10 @@ public class MyFacebookManager : MonoBehaviour
 		);
 
 		int CurrentCoinAmount = MyPlayerPrefsManager.loadCoin();
-		MyPlayerPrefsManager.saveCoin(CurrentCoinAmount + 250);
+		MyPlayerPrefsManager.saveCoin(CurrentCoinAmount + MyGameConstants.COIN_FACEBOOK_APP_SHARE);
 		if(TopBarCoinLabel!=null && TopBarCoinLabel.enabled ==true)
 		{
-			TopBarCoinLabel.text = (CurrentCoinAmount + 250).ToString();
+			TopBarCoinLabel.text = (CurrentCoinAmount + MyGameConstants.COIN_FACEBOOK_APP_SHARE).ToString();
 		}
 
 		MyPlayerPrefsManager.saveIfSharedAppUsingFacebook(1);
