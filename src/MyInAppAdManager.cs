@@ -121,8 +121,7 @@ public class MyInAppAdManager : MonoBehaviour {
 	{
 		GameObject.Find("SoundManager").GetComponent<MySoundManager>().PlaySoundClick();
 		
-		string receivedObjName= ReceivedGO.GetComponent<MyInAppAdButtonManager>().appURL; 
-		Application.OpenURL (receivedObjName);
+		Application.OpenURL (ReceivedGO.GetComponent<MyInAppAdButtonManager>().appURL);
 
 	}
 
