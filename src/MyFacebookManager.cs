@@ -75,7 +75,7 @@ public class MyFacebookManager : MonoBehaviour
 	void FacebookLogin()
 	{
 		Debug.Log("Facebook. FacebookLogin()");
-		FB.Login("email", FacebookFeed);
+		FB.Login("email", FacebookLoginCallback);
 	}
 
 	void FacebookFeed()
@@ -111,7 +111,7 @@ public class MyFacebookManager : MonoBehaviour
 	}
 
 
-	void FacebookFeed(FBResult result)
+	void FacebookLoginCallback(FBResult result)
 	{
 		if(!FB.IsLoggedIn)
 			return;
